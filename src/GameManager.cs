@@ -245,9 +245,10 @@ public class GameManager : MonoBehaviour {
                     audioManager.f_playCorrectSound();
 
                     // wordIndex already points one past the word on screen. More than 149
-                    // therefore means all 150 typing words are done, and more than 99 means all
-                    // 100 mirror words are done.
-                    if ((isTypingGameStarted && wordIndex > 149) || (isReverseGameStarted && wordIndex > 99)) {
+                    // therefore means all 150 typing words are done, more than 99 means all
+                    // 100 mirror words are done, and more than 9 means a word-journey category's
+                    // or the spell mode's 10 words are done.
+                    if ((isTypingGameStarted && wordIndex > 149) || (isReverseGameStarted && wordIndex > 99) || ((isWJGameStarted || isVoiceGameStarted) && wordIndex > 9)) {
 
                         isGameOver = true;
 
@@ -265,7 +266,7 @@ public class GameManager : MonoBehaviour {
                             PlayerPrefs.SetInt("mirrorScore", 100);
                         }
 
-                        isReverseGameStarted = isTypingGameStarted = false;
+                        isReverseGameStarted = isTypingGameStarted = isWJGameStarted = isVoiceGameStarted = false;
 
                         uiManager.i_pauseBG.gameObject.SetActive(false);
                         uiManager.homeButton.SetActive(true);
@@ -282,7 +283,7 @@ public class GameManager : MonoBehaviour {
                                     PlayerPrefs.SetInt("infiniteScore", wordIndex);
 
                                     if(Social.localUser.authenticated) {
-                                        PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("infiniteScore"), "YOUR_INFINITE_MODE_LEADERBOARD_ID", (bool success1) => {});
+                                        PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("infiniteScore"), GPGSIds.leaderboard_infinite_words, (bool success1) => {});
                                     }
 								           
                                 }
@@ -296,7 +297,7 @@ public class GameManager : MonoBehaviour {
                                     PlayerPrefs.SetInt("mirrorScore", wordIndex);
 
                                     if(Social.localUser.authenticated) {
-                                        PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("mirrorScore"), "YOUR_MIRROR_MODE_LEADERBOARD_ID", (bool success1) => {});
+                                        PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("mirrorScore"), GPGSIds.leaderboard_mirror_words, (bool success1) => {});
                                     }
                             
                                 }
@@ -329,7 +330,7 @@ public class GameManager : MonoBehaviour {
                                         PlayerPrefs.SetInt ("alphabetStars_" + alphaManager.alphabetIndex, 3);
                                         PlayerPrefs.SetInt ("azScore", PlayerPrefs.GetInt("azScore") + 1);
                                         if(Social.localUser.authenticated) {
-                                            PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("azScore"), "YOUR_AZ_MODE_LEADERBOARD_ID", (bool success1) => {});
+                                            PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("azScore"), GPGSIds.leaderboard_a__z_words, (bool success1) => {});
                                         }
                                     }
                                 }
@@ -347,7 +348,7 @@ public class GameManager : MonoBehaviour {
                                         PlayerPrefs.SetInt ("alphabetStars_" + alphaManager.alphabetIndex, 3);
                                         PlayerPrefs.SetInt ("azScore", PlayerPrefs.GetInt("azScore") + 1);
                                         if(Social.localUser.authenticated) {
-                                            PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("azScore"), "YOUR_AZ_MODE_LEADERBOARD_ID", (bool success1) => {});
+                                            PlayGamesPlatform.Instance.ReportScore(PlayerPrefs.GetInt("azScore"), GPGSIds.leaderboard_a__z_words, (bool success1) => {});
                                         }
                                     }
                                 
@@ -430,9 +431,9 @@ public class GameManager : MonoBehaviour {
                 }
             }
 
-        } else if (isAlphaGameStarted) {
+        } else if (isAlphaGameStarted || isWJGameStarted || isVoiceGameStarted) {
             f_randomizeKeyboard ();
-            t_wordText.text = alphaManager.wordArray[wordIndex];
+            t_wordText.text = f_levelWordArray()[wordIndex];
             if (randomKeyboardIndex == 0) {
                 if (t_wordText.text.Length <= 9) {
                     startTime = 10.0f;
@@ -517,6 +518,9 @@ public class GameManager : MonoBehaviour {
         t_userText.color = Color.white;
 
         audioManager.f_playPopSound();
+        // Each game counts its score from 0, and its first word is shown on the QWERTY layout that
+        // Start, Restart and Home put on the keys.
+        gameScore = randomKeyboardIndex = 0;
         // The first word also slides in, so the timer stays frozen until it lands.
         getNextWord = true;
         displayGOText = false;
@@ -604,9 +608,9 @@ public class GameManager : MonoBehaviour {
             // every later word.
             wordIndex++;
             t_wordText.gameObject.SetActive(true);
-        } else if (uiManager.alphaGameManager.activeSelf) {
-            f_jumbleWord (alphaManager.wordArray);
-            t_wordText.text = alphaManager.wordArray[wordIndex];
+        } else if (uiManager.alphaGameManager.activeSelf || uiManager.wjgameManager.activeSelf || uiManager.spellGame.activeSelf) {
+            f_jumbleWord (f_levelWordArray());
+            t_wordText.text = f_levelWordArray()[wordIndex];
             if (randomKeyboardIndex == 0) {
                 if (t_wordText.text.Length <= 9) {
                     startTime = 10.0f;
@@ -621,8 +625,23 @@ public class GameManager : MonoBehaviour {
                 }
             }
             wordIndex++;
-            t_wordText.gameObject.SetActive(true);
+            // The spell word stays hidden: the player hears it through TextToSpeech, which also
+            // starts the voice game.
+            t_wordText.gameObject.SetActive(!uiManager.spellGame.activeSelf);
         }
+    }
+
+    /// <summary>
+    /// The words of the level being played: an A-Z letter's, a word-journey category's or the spell
+    /// mode's.
+    /// </summary>
+    string[] f_levelWordArray() {
+        if (uiManager.alphaGameManager.activeSelf) {
+            return alphaManager.wordArray;
+        } else if (uiManager.wjgameManager.activeSelf) {
+            return wjManager.wordArray;
+        }
+        return spellWordArray;
     }
 
     public void f_restartGame () {
@@ -637,7 +656,7 @@ public class GameManager : MonoBehaviour {
         uiManager.resumeButton.SetActive(false);
 
         audioManager.f_playPopSound();
-        isReverseGameStarted = isTypingGameStarted = isVoiceGameStarted = isGameOver = getNextWord = false;
+        isReverseGameStarted = isTypingGameStarted = isVoiceGameStarted = isWJGameStarted = isAlphaGameStarted = isGameOver = getNextWord = false;
 
         uiManager.b_keyboardOverlay.SetActive(true);
         uiManager.b_qwertyPower.SetActive(false);
@@ -772,7 +791,7 @@ public class GameManager : MonoBehaviour {
 
             if (wordIndex != 0) {
 
-                if (!((PlayerPrefs.GetInt("alphabetStars_" + alphaManager.alphabetIndex) == 1 && wordIndex == 10)
+                if (!isAlphaGameStarted || !((PlayerPrefs.GetInt("alphabetStars_" + alphaManager.alphabetIndex) == 1 && wordIndex == 10)
                     || (PlayerPrefs.GetInt("alphabetStars_" + alphaManager.alphabetIndex) == 2 && wordIndex == 20))) {
 
                     audioManager.f_playPowerUpSound();

@@ -29,17 +29,17 @@ public class LeaderBoard_Manager : MonoBehaviour
 
     }
 
-    public string LEADERBOARD_ID_AZ = "YOUR_LEADERBOARD_ID_AZ";
-    public string LEADERBOARD_ID_Infinite = "YOUR_LEADERBOARD_ID_INFINITE";
-    public string LEADERBOARD_ID_Mirror = "YOUR_LEADERBOARD_ID_MIRROR";
+    public string LEADERBOARD_ID_AZ = GPGSIds.leaderboard_a__z_words;
+    public string LEADERBOARD_ID_Infinite = GPGSIds.leaderboard_infinite_words;
+    public string LEADERBOARD_ID_Mirror = GPGSIds.leaderboard_mirror_words;
 
-    public string ACHIEVEMENT_ID_WORD_NOVICE = "YOUR_ACHIEVEMENT_ID_WORD_NOVICE";
-    public string ACHIEVEMENT_ID_WORD_EXPERT = "YOUR_ACHIEVEMENT_ID_WORD_EXPERT";
-    public string ACHIEVEMENT_ID_MW_EXPERT = "YOUR_ACHIEVEMENT_ID_MW_EXPERT";
-    public string ACHIEVEMENT_ID_MW_LEGEND = "YOUR_ACHIEVEMENT_ID_MW_LEGEND";
-    public string ACHIEVEMENT_ID_AZ_GRADUATE = "YOUR_ACHIEVEMENT_ID_AZ_GRADUATE";
-    public string ACHIEVEMENT_ID_AZ_MASTER = "YOUR_ACHIEVEMENT_ID_AZ_MASTER";
-    public string ACHIEVEMENT_ID_AZ_LEGEND = "YOUR_ACHIEVEMENT_ID_AZ_LEGEND";
+    public string ACHIEVEMENT_ID_WORD_NOVICE = GPGSIds.achievement_word__novice;
+    public string ACHIEVEMENT_ID_WORD_EXPERT = GPGSIds.achievement_word_expert;
+    public string ACHIEVEMENT_ID_MW_EXPERT = GPGSIds.achievement_mirror_words_expert;
+    public string ACHIEVEMENT_ID_MW_LEGEND = GPGSIds.achievement_mirror_words_legend;
+    public string ACHIEVEMENT_ID_AZ_GRADUATE = GPGSIds.achievement_az_graduate;
+    public string ACHIEVEMENT_ID_AZ_MASTER = GPGSIds.achievement_az_master;
+    public string ACHIEVEMENT_ID_AZ_LEGEND = GPGSIds.achievement_az_legend;
 
 
     /// <summary>

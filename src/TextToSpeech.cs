@@ -15,13 +15,13 @@ public class TextToSpeech : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fetches the current spell word as MP3 audio, plays it, then starts the voice game two
+	/// Fetches the spell word that GameManager holds as MP3 audio, plays it, then starts the voice game two
 	/// seconds later.
 	/// </summary>
 	IEnumerator TTS()
 	{
 		// The word is appended straight after "Spell" with no separator.
-		string url = "http://api.voicerss.org/?key=YOUR_VOICERSS_API_KEY&hl=en-us&c=MP3&f=44khz_16bit_mono&src=Spell" + gmScript.spellWordArray[gmScript.wordIndex];
+		string url = "http://api.voicerss.org/?key=YOUR_VOICERSS_API_KEY&hl=en-us&c=MP3&f=44khz_16bit_mono&src=Spell" + gmScript.t_wordText.text;
 
 		WWW www = new WWW(url);
 		yield return www;

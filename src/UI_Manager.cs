@@ -319,6 +319,9 @@ public class UI_Manager : MonoBehaviour
 		alphabetsGroupJR.SetActive(false);
 		alphabetsGroupSZ.SetActive(false);
 		wordJourneylevelHolder.SetActive(false);
+		// The mode picked last is closed, so Play starts only the mode picked next.
+		wjgameManager.SetActive(false);
+		alphaGameManager.SetActive(false);
 		gameButtonHolder.SetActive(true);
 	}
 
@@ -387,6 +390,8 @@ public class UI_Manager : MonoBehaviour
 		typingGame.SetActive(false);
 		reverseGame.SetActive(false);
 		spellGame.SetActive(false);
+		wjgameManager.SetActive(false);
+		alphaGameManager.SetActive(false);
 		wordJourneylevelHolder.SetActive(false);
 		alphaLevelHolder.SetActive(false);
 		alphabetGroupIndex = 0;
