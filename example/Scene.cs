@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 public class Scene
 {
-    public const float FrameSeconds = 0.05f;
+    const float FrameSeconds = 0.05f;
 
     public readonly GameManager game;
     public readonly UI_Manager ui;
@@ -190,7 +190,7 @@ public class Scene
         return icon;
     }
 
-    public void Wait(float seconds)
+    void Wait(float seconds)
     {
         for (int frame = (int)Math.Round(seconds / FrameSeconds); frame > 0; frame--)
         {
@@ -199,7 +199,7 @@ public class Scene
     }
 
     /// <summary>Taps the button of that name that is on screen, as Unity would: it is selected, then its handler runs.</summary>
-    public void Tap(string name)
+    void Tap(string name)
     {
         var (button, handler) = buttons.FirstOrDefault(bound => bound.button.name == name && bound.button.activeInHierarchy);
         if (button == null)
@@ -219,7 +219,7 @@ public class Scene
     }
 
     /// <summary>Taps the letter keys for the word, each found by its current label.</summary>
-    public void Type(string word)
+    void Type(string word)
     {
         foreach (char letter in word.ToUpperInvariant())
         {
@@ -229,7 +229,7 @@ public class Scene
     }
 
     /// <summary>Holds the delete key down for the given seconds.</summary>
-    public void Hold(float seconds)
+    void Hold(float seconds)
     {
         if (!keyboard.activeInHierarchy || overlay.activeInHierarchy)
         {

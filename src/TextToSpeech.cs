@@ -15,8 +15,8 @@ public class TextToSpeech : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fetches the spell word that GameManager holds as MP3 audio, plays it, then starts the voice game two
-	/// seconds later.
+	/// Fetches the spell word that GameManager holds as MP3 audio, plays it, then starts the voice
+	/// game two seconds later.
 	/// </summary>
 	IEnumerator TTS()
 	{

@@ -84,7 +84,6 @@ namespace GooglePlayGames
         class Achievement : IAchievement
         {
             public string id { get; set; }
-            public bool completed => true;
         }
     }
 

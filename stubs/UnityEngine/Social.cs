@@ -20,7 +20,6 @@ namespace UnityEngine.SocialPlatforms
     public interface IAchievement
     {
         string id { get; }
-        bool completed { get; }
     }
 
     public interface ISocialPlatform
