@@ -518,9 +518,8 @@ public class GameManager : MonoBehaviour {
         t_userText.color = Color.white;
 
         audioManager.f_playPopSound();
-        // Each game counts its score from 0, and its first word is shown on the QWERTY layout that
-        // Start, Restart and Home put on the keys.
-        gameScore = randomKeyboardIndex = 0;
+        // Each game counts its score from 0.
+        gameScore = 0;
         // The first word also slides in, so the timer stays frozen until it lands.
         getNextWord = true;
         displayGOText = false;
@@ -674,6 +673,8 @@ public class GameManager : MonoBehaviour {
         for (int i = 0; i < t_keyboardAlphabetArray.Length; i++) {
             t_keyboardAlphabetArray[i].text = qwertyKeyboard[i];
         }
+        // The layout index follows the keys back to QWERTY.
+        randomKeyboardIndex = 0;
 
         startTime = 10.0f;
 

@@ -371,6 +371,8 @@ public class UI_Manager : MonoBehaviour
 		{
 			gameManager.t_keyboardAlphabetArray[i].text = gameManager.qwertyKeyboard[i];
 		}
+		// The layout index follows the keys back to QWERTY.
+		gameManager.randomKeyboardIndex = 0;
 
 		f_setLevelStars();
 
