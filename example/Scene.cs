@@ -286,7 +286,7 @@ public class Scene
             }
             Text text = shown.GetComponent<Text>();
             Image image = shown.GetComponent<Image>();
-            if (text != null && text.text != string.Empty && shown.parent != null && keys.Contains(shown.parent.gameObject))
+            if (text != null && text.text != string.Empty && keys.Contains(shown.parent?.gameObject))
             {
                 keyLabels.Add(text.text);
             }
