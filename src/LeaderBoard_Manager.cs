@@ -18,13 +18,13 @@ public class LeaderBoard_Manager : MonoBehaviour
         if (instance == null)
         {
             instance = this;
+            DontDestroyOnLoad(this.gameObject);
         }
         else
         {
             // A second copy destroys its own object, so only the first instance survives a scene
             // reload.
             Destroy(this.gameObject);
-            DontDestroyOnLoad(this.gameObject);
         }
 
     }
@@ -66,47 +66,45 @@ public class LeaderBoard_Manager : MonoBehaviour
         GooglePlayGames.PlayGamesPlatform.Activate();
         Social.localUser.Authenticate((bool success) =>
         {
+            // Authenticate completes through its callback, so the stored scores are pulled here,
+            // once the sign-in has finished.
+            if (Social.localUser.authenticated)
+            {
+                // One player-centered entry from the public all-time board is requested, giving this
+                // player's own score.
+                GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(LEADERBOARD_ID_AZ, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
+                {
+                    // The server score replaces the local one only when it is at least as high, so a
+                    // local best is never lowered; a local 12 against a server 20 becomes 20. A player
+                    // with no score on the board gets no PlayerScore, and the local best stays.
+                    if (data.PlayerScore != null && PlayerPrefs.GetInt("azScore") <= data.PlayerScore.value)
+                    {
+                        PlayerPrefs.SetInt("azScore", (int)data.PlayerScore.value);
+                    }
 
+                });
+
+                GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(LEADERBOARD_ID_Infinite, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
+                {
+                    if (data.PlayerScore != null && PlayerPrefs.GetInt("infiniteScore") <= data.PlayerScore.value)
+                    {
+                        PlayerPrefs.SetInt("infiniteScore", (int)data.PlayerScore.value);
+                    }
+
+                });
+
+                GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(LEADERBOARD_ID_Mirror, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
+                {
+                    if (data.PlayerScore != null && PlayerPrefs.GetInt("mirrorScore") <= data.PlayerScore.value)
+                    {
+                        PlayerPrefs.SetInt("mirrorScore", (int)data.PlayerScore.value);
+                    }
+
+                });
+
+                Social.LoadAchievements(achievements => { });
+            }
         });
-
-
-        // Authenticate completes through its callback, so on a first sign-in this check can still
-        // be false and the score sync is skipped until the next click.
-        if (Social.localUser.authenticated)
-        {
-            // One player-centered entry from the public all-time board is requested, giving this
-            // player's own score.
-            GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(LEADERBOARD_ID_AZ, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
-            {
-                // The server score replaces the local one only when it is at least as high, so a
-                // local best is never lowered; a local 12 against a server 20 becomes 20.
-                if (PlayerPrefs.GetInt("azScore") <= int.Parse(data.PlayerScore.formattedValue))
-                {
-                    PlayerPrefs.SetInt("azScore", int.Parse(data.PlayerScore.formattedValue));
-                }
-
-            });
-
-            GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(LEADERBOARD_ID_Infinite, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
-            {
-                if (PlayerPrefs.GetInt("infiniteScore") <= int.Parse(data.PlayerScore.formattedValue))
-                {
-                    PlayerPrefs.SetInt("infiniteScore", int.Parse(data.PlayerScore.formattedValue));
-                }
-
-            });
-
-            GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(LEADERBOARD_ID_Mirror, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
-            {
-                if (PlayerPrefs.GetInt("mirrorScore") <= int.Parse(data.PlayerScore.formattedValue))
-                {
-                    PlayerPrefs.SetInt("mirrorScore", int.Parse(data.PlayerScore.formattedValue));
-                }
-
-            });
-
-            Social.LoadAchievements(achievements => { });
-        }
     }
 
     /// <summary>

@@ -31,9 +31,13 @@ public class TextToSpeech : MonoBehaviour
 
 		yield return new WaitForSeconds(2);
 
-		// The voice game starts only after the clip has played for two seconds.
-		gmScript.isVoiceGameStarted = true;
-		gmScript.t_showTimer.text = gmScript.t_showTimer.ToString();
+		// The voice game starts only after the clip has played for two seconds, and only while a
+		// spell game is being played: not before Play, nor after Home or Restart.
+		if (gmScript.uiManager.spellGame.activeSelf && !gmScript.uiManager.i_playButton.gameObject.activeSelf)
+		{
+			gmScript.isVoiceGameStarted = true;
+			gmScript.t_showTimer.text = Mathf.Round(gmScript.startTime).ToString();
+		}
 	}
 
 	// Update is called once per frame

@@ -26,7 +26,7 @@ public class wordJourneyGameManager : MonoBehaviour
 		movieArray = new string[10] { "GODZILLA", "GODFATHER", "TERMINATOR", "AVATAR", "TWILIGHT", "GLADIATOR", "INCEPTION", "TITANIC", "GHOSTBUSTERS", "SCARFACE" };
 		superheroArray = new string[10] { "SPIDERMAN", "BATMAN", "SUPERMAN", "WOLVERINE", "DEADPOOL", "DAREDEVIL", "AQUAMAN", "HAWKEYE", "PHOENIX", "CYCLOPS" };
 		fruitArray = new string[10] { "WATERMELON", "BLACKCURRANT", "ORANGE", "GRAPEFRUIT", "GUAVA", "APRICOT", "LYCHEE", "MANGO", "PAPAYA", "POMEGRANATE" };
-		sportsArray = new string[10] { "CRICKET", "FOOTBALL", "BASKETBALL", "BADMINTON", "ROMANIA", "TENNIS", "HOCKEY", "BASEBALL", "ARCHERY", "VOLLEYBALL" };
+		sportsArray = new string[10] { "CRICKET", "FOOTBALL", "BASKETBALL", "BADMINTON", "RUGBY", "TENNIS", "HOCKEY", "BASEBALL", "ARCHERY", "VOLLEYBALL" };
 		brandArray = new string[10] { "GOOGLE", "MICROSOFT", "FACEBOOK", "AMAZON", "SAMSUNG", "GILETTE", "ACCENTURE", "ADIDAS", "HYUNDAI", "UBISOFT" };
 		citiesArray = new string[10] { "BENGALURU", "LONDON", "MOSCOW", "DUBAI", "SYDNEY", "BANGKOK", "PRAGUE", "TOKYO", "VENICE", "MIAMI" };
 		elementArray = new string[10] { "CARBON", "OXYGEN", "NITROGEN", "CALCIUM", "SODIUM", "CHLORINE", "COPPER", "FLUORINE", "HYDROGEN", "MANGANESE" };

@@ -1,7 +1,7 @@
 // Stand-in for the Google Play Games plugin (GooglePlayGames, Com.Google.Android.Gms): no game service
-// here. Activate makes it Social's platform; sign-in succeeds; each board's best score and each unlocked
-// achievement are kept in the file that the PLAY_GAMES_FILE setting names, as the service keeps them
-// across reinstalls. The types that the game's own plugin files name exist, empty.
+// here. Activate makes it Social's platform; sign-in succeeds on the next frame; each board's best score
+// and each unlocked achievement are kept in the file that the PLAY_GAMES_FILE setting names, as the
+// service keeps them across reinstalls. The types that the game's own plugin files name exist, empty.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -33,12 +33,13 @@ namespace GooglePlayGames
         public ILocalUser localUser => this;
         public bool authenticated => signedIn;
 
-        public void Authenticate(Action<bool> callback)
-        {
-            signedIn = true;
-            Console.WriteLine("play games: signed in");
-            callback(true);
-        }
+        public void Authenticate(Action<bool> callback) =>
+            PlayerLoop.nextFrame.Add(() =>
+            {
+                signedIn = true;
+                Console.WriteLine("play games: signed in");
+                callback(true);
+            });
 
         /// <summary>Keeps the higher of the board's best and this score.</summary>
         public void ReportScore(long score, string board, Action<bool> callback)
@@ -53,9 +54,9 @@ namespace GooglePlayGames
 
         long Best(string board) => saved.Values.TryGetValue("board " + board, out long best) ? best : 0;
 
-        /// <summary>The player's own best on the board, 0 where there is none.</summary>
+        /// <summary>The player's own best on the board, no score where there is none.</summary>
         public void LoadScores(string board, LeaderboardStart start, int rowCount, LeaderboardCollection collection, LeaderboardTimeSpan timeSpan, Action<LeaderboardScoreData> callback) =>
-            callback(new LeaderboardScoreData { PlayerScore = new Score { formattedValue = Best(board).ToString() } });
+            callback(new LeaderboardScoreData { PlayerScore = saved.Values.ContainsKey("board " + board) ? new Score { value = Best(board) } : null });
 
         public void ShowLeaderboardUI() =>
             Console.WriteLine("play games: leaderboards " + string.Join(", ", saved.Values.Where(pair => pair.Key.StartsWith("board ")).Select(pair => pair.Key.Substring(6) + " " + pair.Value)));
@@ -78,7 +79,7 @@ namespace GooglePlayGames
 
         class Score : IScore
         {
-            public string formattedValue { get; set; }
+            public long value { get; set; }
         }
 
         class Achievement : IAchievement

@@ -102,13 +102,18 @@ public class JobTests : GameTest
         Assert.DoesNotContain("word:", scene.Screen());
         Run("wait 1.9");
         Assert.False(game.isVoiceGameStarted);
-        Run("wait 0.2");
+        Run("wait 0.1");
         Assert.True(game.isVoiceGameStarted);
+        Assert.Contains("timer: " + Mathf.Round(game.startTime) + Environment.NewLine, scene.Screen());
         Run("type " + Word);
         Assert.Contains("sound: correct", Said);
         Run("wait 2.5");
         Solve(9);
         Assert.Contains("levelUp: LEVEL MASTERED", scene.Screen());
+        Run("Home", "Spell", "Speak", "wait 2.1");
+        Assert.False(game.isVoiceGameStarted);
+        Run("Play", "Speak", "Pause", "Home", "Typing", "Play", "wait 2.1");
+        Assert.False(game.isVoiceGameStarted);
     }
 
     [Fact]

@@ -206,6 +206,8 @@ namespace UnityEngine
     {
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        /// <summary>What a service answers on the next frame, as an asynchronous reply arrives later.</summary>
+        internal static readonly List<Action> nextFrame = new List<Action>();
         internal static int frameCount;
 
         static bool Live(MonoBehaviour behaviour) => behaviour.enabled && behaviour.gameObject.activeInHierarchy;
@@ -226,6 +228,9 @@ namespace UnityEngine
         {
             frameCount++;
             Time.deltaTime = seconds * Time.timeScale;
+            Action[] answers = nextFrame.ToArray();
+            nextFrame.Clear();
+            Array.ForEach(answers, answer => answer());
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
                 if (!behaviour.started && Live(behaviour))
@@ -253,6 +258,7 @@ namespace UnityEngine
         {
             behaviours.Clear();
             coroutines.Clear();
+            nextFrame.Clear();
             Time.timeScale = 1f;
             PlayerPrefs.saved.Reload();
             Social.Active = new Social.NoPlatform();

@@ -14,7 +14,7 @@ namespace UnityEngine.SocialPlatforms
 
     public interface IScore
     {
-        string formattedValue { get; }
+        long value { get; }
     }
 
     public interface IAchievement
