@@ -56,7 +56,7 @@ namespace GooglePlayGames
 
         /// <summary>The player's own best on the board, no score where there is none.</summary>
         public void LoadScores(string board, LeaderboardStart start, int rowCount, LeaderboardCollection collection, LeaderboardTimeSpan timeSpan, Action<LeaderboardScoreData> callback) =>
-            callback(new LeaderboardScoreData { PlayerScore = saved.Values.ContainsKey("board " + board) ? new Score { value = Best(board) } : null });
+            callback(new LeaderboardScoreData { PlayerScore = saved.Values.TryGetValue("board " + board, out long best) ? new Score { value = best } : null });
 
         public void ShowLeaderboardUI() =>
             Console.WriteLine("play games: leaderboards " + string.Join(", ", saved.Values.Where(pair => pair.Key.StartsWith("board ")).Select(pair => pair.Key.Substring(6) + " " + pair.Value)));
