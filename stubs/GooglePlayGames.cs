@@ -44,7 +44,7 @@ namespace GooglePlayGames
         /// <summary>Keeps the higher of the board's best and this score.</summary>
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (signedIn && score > Best(board))
+            if (signedIn && score > (Best(board) ?? 0))
             {
                 saved.Set("board " + board, score);
             }
@@ -52,11 +52,12 @@ namespace GooglePlayGames
             callback(signedIn);
         }
 
-        long Best(string board) => saved.Values.TryGetValue("board " + board, out long best) ? best : 0;
+        /// <summary>The board's best score, none where nobody has scored on it.</summary>
+        long? Best(string board) => saved.Values.TryGetValue("board " + board, out long best) ? best : null;
 
         /// <summary>The player's own best on the board, no score where there is none.</summary>
         public void LoadScores(string board, LeaderboardStart start, int rowCount, LeaderboardCollection collection, LeaderboardTimeSpan timeSpan, Action<LeaderboardScoreData> callback) =>
-            callback(new LeaderboardScoreData { PlayerScore = saved.Values.TryGetValue("board " + board, out long best) ? new Score { value = best } : null });
+            callback(new LeaderboardScoreData { PlayerScore = Best(board) is long best ? new Score { value = best } : null });
 
         public void ShowLeaderboardUI() =>
             Console.WriteLine("play games: leaderboards " + string.Join(", ", saved.Values.Where(pair => pair.Key.StartsWith("board ")).Select(pair => pair.Key.Substring(6) + " " + pair.Value)));

@@ -22,8 +22,6 @@ namespace UnityEngine
         }
 
         public static void DontDestroyOnLoad(Object target) { }
-
-        public override string ToString() => name + " (" + GetType().FullName + ")";
     }
 
     public class GameObject : Object
@@ -107,14 +105,14 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        internal void Call(string method) =>
+        /// <summary>Runs the named method (private ones too) if the behaviour has one, and gives back what it returns.</summary>
+        internal object Call(string method) =>
             GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)?.Invoke(this, null);
 
         /// <summary>Runs the named method (private ones too) up to its first yield; the player loop steps it on.</summary>
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-            Coroutine routine = new Coroutine(this, methodName, (IEnumerator)method.Invoke(this, null));
+            Coroutine routine = new Coroutine(this, methodName, (IEnumerator)Call(methodName));
             PlayerLoop.coroutines.Add(routine);
             routine.Resume();
             return routine;
