@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that the game's features rest on.</summary>
 public class RuleTests : GameTest
 {
     [Fact]

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, played through the scene's buttons as a player would.</summary>
-public class JobTests : GameTest
+/// <summary>One test for each thing the game offers, played through the scene's buttons as a player would.</summary>
+public class FeatureTests : GameTest
 {
     [Fact]
     public void Launch_seeds_missing_defaults_and_the_menu_shows_them()
